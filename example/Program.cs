@@ -30,7 +30,6 @@ public static class Game
     public static void Launch()
     {
         Engine.Reset();
-        ui.Clear();
         SceneManager.AddScene("Loading", () => Make("Loading").AddComponent<loading_scene>());
         SceneManager.AddScene("Game", Build);
         SceneManager.LoadScene("Loading");

@@ -1,6 +1,5 @@
 // Plain stand-in for the Unity engine: the host's loop that runs one frame at a time (no rendering).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

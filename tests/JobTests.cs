@@ -203,7 +203,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void The_sound_button_mutes_and_the_choice_lasts_over_a_restart()
+    public void The_sound_button_mutes_and_the_choice_lasts_over_restarts_and_launches()
     {
         Do("click Sound");
         Assert.Equal(Find<Sound>().Sound_OFF, Find<Sound>().image_music.sprite);
@@ -211,8 +211,9 @@ public class JobTests : Play
         Assert.DoesNotContain("sound: move", output.ToString());
         Find<Restart_Game>().Restart();
         Wait(0.1f);
-        Assert.Equal(0f, AudioListener.volume);
         Assert.Equal(Find<Sound>().Sound_OFF, Find<Sound>().image_music.sprite);
+        Relaunch();
+        Assert.Equal(0f, AudioListener.volume);
         Do("click Sound");
         Assert.Equal(Find<Sound>().Sound_ON, Find<Sound>().image_music.sprite);
         Find<Sfx_manager>().Play("move");
@@ -264,6 +265,7 @@ public class JobTests : Play
     {
         var star = Find<Rotate_Around_obj>();
         var particles = Find<Spawn_Particle>();
+        Start();
         Wait(2.5f);
         Vector3 from = star.transform.position - star.Score.transform.position;
         Assert.Equal(1f, (float)System.Math.Sqrt(from.x * from.x + from.y * from.y), 3);
