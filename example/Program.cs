@@ -297,7 +297,7 @@ public static class Game
         Button("Ad_link", popup.obj, link.Open_URL);
 
         // The rate prompt and, above all, the terms until they are accepted.
-        var rate_panel = Panel("Rate", false);
+        var rate_panel = Panel("Rate_panel", false);
         manager.AddComponent<rate_Manager>().rate_panel = rate_panel;
         var rate = rate_panel.AddComponent<rate_it>();
         rate.rate_p = rate_panel;

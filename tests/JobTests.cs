@@ -168,17 +168,17 @@ public class JobTests : Play
     {
         for (int play = 2; play <= 3; play++)
         {
-            Assert.False(Shown("Rate"));
+            Assert.False(Shown("Rate_panel"));
             Find<Restart_Game>().Restart();
             Wait(0.1f);
         }
-        Assert.True(Shown("Rate"));
+        Assert.True(Shown("Rate_panel"));
         Do("offline");
         Do("click Rate");
-        Assert.True(Shown("Rate"));
+        Assert.True(Shown("Rate_panel"));
         Do("online");
         Do("click Rate");
-        Assert.False(Shown("Rate"));
+        Assert.False(Shown("Rate_panel"));
         Assert.Contains("open https://play.google.com/store/apps/details?id=com.example.lightgame", output.ToString());
         Assert.Equal(1, PlayerPrefs.GetInt("rate_app"));
     }

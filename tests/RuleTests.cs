@@ -88,19 +88,19 @@ public class RuleTests : Play
         Do("offline");
         Find<Restart_Game>().Restart();
         Wait(0.1f);
-        Assert.False(Shown("Rate"));
+        Assert.False(Shown("Rate_panel"));
         rate_Manager.x_Played = 2;
         Do("online");
         Find<Restart_Game>().Restart();
         Wait(0.1f);
         Do("click Never");
-        Assert.False(Shown("Rate"));
+        Assert.False(Shown("Rate_panel"));
         Assert.Equal(1, PlayerPrefs.GetInt("rate_app"));
         rate_Manager.x_Played = 5;
         Find<Restart_Game>().Restart();
         Wait(0.1f);
         Assert.Equal(5, rate_Manager.x_Played);
-        Assert.False(Shown("Rate"));
+        Assert.False(Shown("Rate_panel"));
     }
 
     [Fact]
