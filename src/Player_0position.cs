@@ -28,6 +28,8 @@ public class Player_0position : MonoBehaviour
             // Both values are pinned to 0 so the players stop exactly on the line.
             y_B = 0;
             y_R = 0;
+            Player_B.transform.position = new Vector3(Player_B.transform.position.x,y_B,Player_B.transform.position.z);
+            Player_R.transform.position = new Vector3(Player_R.transform.position.x,y_R,Player_R.transform.position.z);
             if(y_R == 0 && MF.enabled == true)
             {
                 P_0p.enabled = false;

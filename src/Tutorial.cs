@@ -24,6 +24,7 @@ public class Tutorial : MonoBehaviour
 				// Rises by unscaled time / 2 per frame, so 0.05 → 1 takes about 1.9 real seconds.
 				Time.timeScale +=(1f/Slowdown_Length) * Time.unscaledDeltaTime;
 				Time.timeScale = Mathf.Clamp(Time.timeScale, 0f, 1f);
+				Time.fixedDeltaTime = Time.timeScale * 0.02f;
 			}
 
 		

@@ -71,6 +71,7 @@ public class JobTests : Play
         Assert.Equal(light.s_, light.G_Object.sprite);
         Assert.Equal(0, Score_Manager.Score);
         Until(() => Time.timeScale == 1f);
+        Assert.Equal(0.02f, Time.fixedDeltaTime);
     }
 
     [Fact]
@@ -119,6 +120,7 @@ public class JobTests : Play
         Assert.Contains("sound: Player_destroy", output.ToString());
         Until(() => Shown("After_dead"));
         Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(0.02f, Time.fixedDeltaTime);
     }
 
     [Fact]
