@@ -12,7 +12,7 @@ public class Level_Manager : MonoBehaviour
     void Start()
     {
         // Integer Random.Range excludes the upper bound, so the first threshold is 30 to 34.
-        Level_Num = Random.Range(30,35);
+        Level_Num = Random.Range(MIN,MAX);
     }
 
     // Update is called once per frame
