@@ -13,7 +13,7 @@ public class Score_Manager : MonoBehaviour
     public GameObject NBESTSCORE;
     void Start()
     {
-        BestScore.text = string.Empty + PlayerPrefs.GetInt("best_score",0).ToString();
+        BestScore.text = PlayerPrefs.GetInt("best_score",0).ToString();
     }
 
     // Update is called once per frame
