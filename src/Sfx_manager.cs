@@ -37,7 +37,7 @@ public class Sfx_manager : MonoBehaviour
 	public void Play(string name)
 	{
 		// First entry with a matching name wins. No match gives null, which is logged.
-		Sounds s = Array.Find(sounds, Sound => Sound.name == name);
+		Sounds s = Array.Find(sounds, sound => sound.name == name);
 
 		if (s == null)
 		{
