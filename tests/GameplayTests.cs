@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
 
-public class JobTests : Play
+public class GameplayTests : Play
 {
     [Fact]
     public void Launch_loads_the_game_scene()
